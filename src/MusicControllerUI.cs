@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class MusicControllerUI : MonoBehaviour {
+
+	public AudioClip btnClickSound;
+
+	public void playBtnClickSound(){
+		GetComponent<AudioSource>().PlayOneShot(btnClickSound);
+	}
+}
