@@ -41,13 +41,13 @@ public class MainMenuUIController : MonoBehaviour {
 		// Only id 0 is handled here; every other purchase id is ignored.
 		case 0://RemoveAds
 			print (" CB Succces removeAdds");
+			// Saved before UIRemoveAds, so the button is disabled at once and on every later Start.
+			PlayerPrefs.SetInt("RemoveAdsStatus",1);
 			UIRemoveAds();
 			AchievementUnlocked();		
 
 			InitializeCongratsPanel();
 
-			// The saved flag lets UIRemoveAds disable the button on every later Start.
-			PlayerPrefs.SetInt("RemoveAdsStatus",1);
 			PlayerPrefs.SetInt("CollectRewardIndex",0);
 			break;
 			

@@ -50,6 +50,25 @@ public class MainMenuTests : GameTest {
 	}
 
 	[Fact]
+	public void PaidRemoveAdsDisablesTheButtonAtOnceAndRewards() {
+		OpenMissionSelection();
+		OpenIABEventManager.ReportPaidPurchase(0);
+		Load("MainMenu");
+		OpenIABEventManager.ReportPaidPurchase(1);
+		Assert.False(PlayerPrefs.HasKey("RemoveAdsStatus"));
+		Assert.Null(Find("CongratulationPanel(Clone)"));
+
+		OpenIABEventManager.ReportPaidPurchase(0);
+		Assert.False(Find("RemoveAdsBtn").GetComponent<BoxCollider>().enabled);
+		Assert.Equal(1, PlayerPrefs.GetInt("ach_0"));
+		Assert.Equal("MainMenu", Find("CongratulationPanel(Clone)").transform.parent.gameObject.name);
+		Assert.Equal("2", Find("jem_lbl").GetComponent<UILabel>().text);
+		Assert.Equal("200", Find("coin_lbl").GetComponent<UILabel>().text);
+		Assert.Equal(1, PlayerPrefs.GetInt("RemoveAdsStatus"));
+		Assert.Equal(0, PlayerPrefs.GetInt("CollectRewardIndex", -1));
+	}
+
+	[Fact]
 	public void QuitShowsThePanelAndAnAd() {
 		Load("MainMenu");
 		Click("Quit");
