@@ -47,10 +47,10 @@ public class MissionSubUIController : MonoBehaviour {
 	
 	public void NextBtnClicked(){
 		
-		Level_Des_Panel = GameObject.Find("LevelsDescription_Panel").gameObject;
+		Level_Des_Panel = GameObject.Find("LevelsDescription_Panel");
 		if(Level_Des_Panel!=null)
 		Level_Des_Panel.GetComponent<UIPanel>().alpha=0;
-		topBar = GameObject.Find("TopBar").gameObject;
+		topBar = GameObject.Find("TopBar");
 		if(topBar!=null)
 		topBar.GetComponent<UIPanel>().alpha=0;
 		

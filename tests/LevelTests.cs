@@ -57,6 +57,15 @@ public class LevelMapTests : GameTest {
 		Assert.Contains("Ad shows: interstitial", Printed);
 		Assert.Equal("GamePlay", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void NextPlaysWithoutTheDescriptionPanelAndTopBar() {
+		OpenLevelMap();
+		Find("LevelsDescription_Panel").SetActive(false);
+		Find("TopBar").SetActive(false);
+		Assert.True(Click("Next"));
+		Assert.Equal("GamePlay", Application.loadedLevelName);
+	}
 }
 
 public class LevelWonTests : GameTest {
