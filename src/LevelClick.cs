@@ -17,7 +17,7 @@ public class LevelClick : MonoBehaviour {
 
 	void Start () {
 		levelUIControllerInstance = GameObject.Find("City_"+MissionController.Instance.selectedMission).GetComponent<LevelsUIController>();
-		Level_Des_Panel = GameObject.Find("LevelsDescription_Panel").gameObject;	
+		Level_Des_Panel = GameObject.Find("LevelsDescription_Panel");	
 		Level_Des_Panel.GetComponent<UIPanel>().alpha=0;
 	}
 	
@@ -38,7 +38,7 @@ public class LevelClick : MonoBehaviour {
 		// Levels count from 1 but the pressed-image array counts from 0, so level 3 lights element
 		// 2.
 		tempLevelNumber--;
-		levelUIControllerInstance.LevelBtnPressedArray[tempLevelNumber].gameObject.SetActive(true);
+		levelUIControllerInstance.LevelBtnPressedArray[tempLevelNumber].SetActive(true);
 
 
     }

@@ -68,7 +68,7 @@ public class MainMenuUIController : MonoBehaviour {
 
 	void InitializeCongratsPanel(){
 		GameObject cPanel = Instantiate(Resources.Load("UIPrefab/CongratulationPanel")) as GameObject;
-		cPanel.transform.parent = transform.gameObject.transform;
+		cPanel.transform.parent = transform;
 		cPanel.transform.localScale = Vector3.one;
 		cPanel.GetComponent<CongratulationPanel>().jem.SetActive(true);
 		cPanel.GetComponent<CongratulationPanel>().coin.SetActive(true);
@@ -166,8 +166,8 @@ public class MainMenuUIController : MonoBehaviour {
 	void OptionMenuInitialize()
 	{
 		GameObject optionMenuPanel = Instantiate(Resources.Load("UIPrefab/SettingsOptions"),transform.position,transform.rotation) as GameObject;
-		optionMenuPanel.gameObject.transform.parent=transform.gameObject.transform;
-		optionMenuPanel.gameObject.transform.localScale = Vector3.one;
+		optionMenuPanel.transform.parent=transform;
+		optionMenuPanel.transform.localScale = Vector3.one;
 	}
 
 	public void removeAds(){

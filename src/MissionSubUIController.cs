@@ -22,7 +22,7 @@ public class MissionSubUIController : MonoBehaviour {
 		
 		// A "UIPrefab/City_N" prefab must exist for each mission number.
 		GameObject panel_Instance = Instantiate(Resources.Load("UIPrefab/City_"+levelNumber)) as GameObject;
-		panel_Instance.transform.parent = transform.gameObject.transform;
+		panel_Instance.transform.parent = transform;
 		panel_Instance.transform.localScale = Vector3.one;
 		// Renaming drops the clone suffix so LevelClick can find this object by "City_" plus the
 		// mission number.
@@ -84,7 +84,7 @@ public class MissionSubUIController : MonoBehaviour {
 
 	void InitializeEnergyPanel(){
 		GameObject panel_Instance = Instantiate(Resources.Load("UIPrefab/EnergyRefill_Panel")) as GameObject;
-		panel_Instance.transform.parent = transform.gameObject.transform;
+		panel_Instance.transform.parent = transform;
 		panel_Instance.transform.localScale = Vector3.one;
 		
 	}
