@@ -17,16 +17,16 @@ public class MissionSubUIController : MonoBehaviour {
 	}
 
 	void InitializeCityMissions(){
-		int levelNumber = MissionController.Instance.selectedMission;
-		Debug.Log("levelNumber "+ levelNumber);
+		int missionNumber = MissionController.Instance.selectedMission;
+		Debug.Log("missionNumber "+ missionNumber);
 		
 		// A "UIPrefab/City_N" prefab must exist for each mission number.
-		GameObject panel_Instance = Instantiate(Resources.Load("UIPrefab/City_"+levelNumber)) as GameObject;
+		GameObject panel_Instance = Instantiate(Resources.Load("UIPrefab/City_"+missionNumber)) as GameObject;
 		panel_Instance.transform.parent = transform;
 		panel_Instance.transform.localScale = Vector3.one;
 		// Renaming drops the clone suffix so LevelClick can find this object by "City_" plus the
 		// mission number.
-		panel_Instance.name="City_"+levelNumber;
+		panel_Instance.name="City_"+missionNumber;
 		levelsUIControllerInstance=panel_Instance.GetComponent<LevelsUIController>();		
 	}
 	
