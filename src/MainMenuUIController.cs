@@ -136,8 +136,7 @@ public class MainMenuUIController : MonoBehaviour {
 		// The reference point is eight hours after the Unix epoch, so the result is 28,800 seconds
 		// below Unix time.
 		System.DateTime START_TIME = new System.DateTime (1970, 1, 1,8, 0, 0, System.DateTimeKind.Utc);
-		double seconds = (System.DateTime.UtcNow - START_TIME).TotalSeconds;
-		return seconds;
+		return (System.DateTime.UtcNow - START_TIME).TotalSeconds;
 	}
 
 	public void OptionMenuShow()
